@@ -26,7 +26,7 @@ public class mouvementBlocY : MonoBehaviour {
 				
 			}
 			
-			transform.position = new Vector3(transform.position.x,transform.position.y,transform.position.z);
+			transform.position = new Vector3(transform.position.x,Mathf.MoveTowards(transform.position.y, positions[i], Mathf.Abs(positions[i] - positions[(i + positions.Count - 1) % positions.Count]) / tempsEntreDeuxPositions * Time.deltaTime),transform.position.z);
 		
 		}
 
