@@ -93,7 +93,7 @@ namespace UnityEngine
 				foreach (Collider2D autre in boites)
 				{
 					if (autre.gameObject == corps.gameObject || !boite.Touche(autre)) continue;
-					if (!autre.isTrigger && corps.velocity.y <= 0)
+					if (!autre.isTrigger && v.y <= 0)
 					{
 						p = corps.transform.position;
 						corps.transform.position = new Vector3(p.x, autre.transform.position.y + (autre.size.y + boite.size.y) / 2, p.z);
