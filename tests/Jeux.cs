@@ -100,6 +100,7 @@ public class Jeux
 		Charge("desert");
 		pug.SetActive(false);
 		segmentGenerator generateur = GameObject.Find("segmentGenerator").GetComponent<segmentGenerator>();
+		generateur.finalScrollingSpeed = 2500;
 		Moteur.Frame();
 		List<segmentControler> blocs = Moteur.Composants<segmentControler>();
 		for (float x = -640; x <= 640; x += 32) Assert.Contains(blocs, b => Math.Abs(b.transform.position.x - x) <= 128);
@@ -115,6 +116,9 @@ public class Jeux
 		}, false);
 		Assert.Equal(3, pieges.Count);
 		Assert.True(blocs[0] == null);
+		Dictionary<Transform, float> xs = Moteur.Composants<segmentControler>().ToDictionary(b => b.transform, b => b.transform.position.x);
+		Moteur.Frame();
+		foreach (var x in xs) Assert.Equal(x.Value - generateur.scrollingSpeed * Time.deltaTime, x.Key.position.x, 3);
 	}
 
 	[Fact]

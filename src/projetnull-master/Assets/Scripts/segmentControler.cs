@@ -17,6 +17,7 @@ public class segmentControler : MonoBehaviour {
 		if (transform.parent.GetComponent<segmentGenerator>().scrolling)
 		{
 		
+			movingSpeed = transform.parent.GetComponent<segmentGenerator> ().scrollingSpeed;
 			float newPosition = transform.position.x - Time.deltaTime * movingSpeed;
 			transform.position = new Vector3(newPosition, transform.position.y, transform.position.z);
 		}
