@@ -67,6 +67,8 @@ namespace UnityEngine
 	{
 		public static float Abs(float f) { return Math.Abs(f); }
 
+		public static float Min(float a, float b) { return Math.Min(a, b); }
+
 		public static float MoveTowards(float courant, float cible, float pas)
 		{
 			return Math.Abs(cible - courant) <= pas ? cible : courant + Math.Sign(cible - courant) * pas;

@@ -27,6 +27,7 @@ public class ControllerCinematiqueVaisseau : MonoBehaviour {
 		if(joueurObj == null)
 		{
 			joueurObj = (GameObject) Instantiate(prefabsJoueur);
+			joueurObj.name  = "Joueur";
 		}
 
 		joueur = joueurObj.GetComponent<Joueur> ();  
@@ -63,7 +64,7 @@ public class ControllerCinematiqueVaisseau : MonoBehaviour {
 	}
 	
 	// Update is called once per frame
-	void FixedUpdate () {
+	void Update () {
 
 		niveauActuel = joueur.niveau_cours-1;
 		niveauDestination = joueur.niveau_cours;

@@ -52,11 +52,11 @@ public class MenuprincipalController : MonoBehaviour {
 		
 			if(sens)
 			{
-				pug.transform.rotation = Quaternion.Euler(0,0,vitesse_rotation + transform.rotation.eulerAngles.z);
+				pug.transform.rotation = Quaternion.Euler(0,0,vitesse_rotation + pug.transform.rotation.eulerAngles.z);
 			}
 			else
 			{
-				pug.transform.rotation = Quaternion.Euler(0,0,transform.rotation.eulerAngles.z-vitesse_rotation);
+				pug.transform.rotation = Quaternion.Euler(0,0,pug.transform.rotation.eulerAngles.z-vitesse_rotation);
 			}
 			
 		}

@@ -249,6 +249,6 @@ public class segmentGenerator : MonoBehaviour {
 	
 
 	public float getProgression(){
-		return (float)positionInSequence/levelLength;
+		return Mathf.Min (1f, (float)positionInSequence/levelLength);
 	}
 }
