@@ -149,16 +149,16 @@ public class Jeux
 		Menu();
 		Charge("desert");
 		pug_jump saut = pug.GetComponent<pug_jump>();
-		Assert.True(saut.isJumojng);
-		JoueJusqua(() => !saut.isJumojng, false);
+		Assert.True(saut.isJumping);
+		JoueJusqua(() => !saut.isJumping, false);
 		Espace();
-		Assert.True(saut.isJumojng && pug.rigidbody2D.velocity.y > 0);
+		Assert.True(saut.isJumping && pug.rigidbody2D.velocity.y > 0);
 		Frames(5);
 		Espace();
 		Assert.True(saut.isSecondJumping && pug.rigidbody2D.velocity.y > 0);
 		Espace();
 		Assert.True(saut.isDashing && pug.rigidbody2D.velocity.y < 0);
-		JoueJusqua(() => !saut.isJumojng, false);
+		JoueJusqua(() => !saut.isJumping, false);
 		Assert.False(saut.isSecondJumping || saut.isDashing);
 	}
 

@@ -34,7 +34,7 @@ public class ControllerAnimation_pug : MonoBehaviour
                 gameObject.GetComponent<Animator>().SetBool("DoubleJump", true);
                 gameObject.GetComponent<Animator>().SetBool("Dash", false);
             }
-            else if (scriptPugJump.isJumojng)
+            else if (scriptPugJump.isJumping)
             {
                 gameObject.GetComponent<Animator>().SetBool("Course", false);
                 gameObject.GetComponent<Animator>().SetBool("Jump", true);

@@ -8,7 +8,7 @@ public class pug_jump : MonoBehaviour {
 
 	public bool isDashing = false;
 
-	public bool isJumojng = false;
+	public bool isJumping = false;
 
 	public bool isSecondJumping =false ;
 
@@ -33,7 +33,7 @@ public class pug_jump : MonoBehaviour {
 		RaycastHit2D hit = Physics2D.Linecast(debutCast.transform.position,finCast.transform.position);
 
 		if (hit.collider == null) {
-			isJumojng = true ;
+			isJumping = true ;
 		}
 
 
@@ -42,9 +42,9 @@ public class pug_jump : MonoBehaviour {
 			{
 
 				
-				if(!isJumojng){
+				if(!isJumping){
 
-					isJumojng = true ;
+					isJumping = true ;
 
 					rigidbody2D.AddForce (Vector2.up * first_jump_strength);
 
@@ -77,7 +77,7 @@ public class pug_jump : MonoBehaviour {
 	void OnCollisionEnter2D(Collision2D col)
 	{
 		if(col.gameObject.tag == "ground"){
-			isJumojng = false ;
+			isJumping = false ;
 			isSecondJumping = false ;
 			isDashing = false ;
 		}
