@@ -133,7 +133,7 @@ public class segmentGenerator : MonoBehaviour {
 					
 					GameObject endObjectInstance = (GameObject)Instantiate (endObject_);
 					
-					yPos = rightBottomBorder.y + segmentHeight;;
+					yPos = rightBottomBorder.y + segmentHeight;
 					
 					endObjectInstance.transform.position = new Vector3 (blocInstance.transform.position.x, yPos, endObjectInstance.transform.position.z);
 					endObjectInstance.transform.parent = blocInstance.transform;
