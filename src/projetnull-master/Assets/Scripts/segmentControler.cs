@@ -8,7 +8,6 @@ public class segmentControler : MonoBehaviour {
 	void Start () {
 	
 		transform.parent = GameObject.Find ("segmentGenerator").transform;
-		movingSpeed = transform.parent.GetComponent<segmentGenerator> ().scrollingSpeed;
 	}
 	
 	// Update is called once per frame
